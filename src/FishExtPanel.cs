@@ -162,6 +162,7 @@ namespace FishFace40
       this.lblMotor1.TabIndex = 44;
       this.lblMotor1.Tag = "1";
       this.lblMotor1.Text = "M1";
+      this.lblMotor1.Click += new System.EventHandler(this.lblMotorClick);
       // 
       // lblMotor2
       // 
@@ -174,6 +175,7 @@ namespace FishFace40
       this.lblMotor2.TabIndex = 43;
       this.lblMotor2.Tag = "2";
       this.lblMotor2.Text = "M2";
+      this.lblMotor2.Click += new System.EventHandler(this.lblMotorClick);
       // 
       // lblMotor3
       // 
@@ -186,6 +188,7 @@ namespace FishFace40
       this.lblMotor3.TabIndex = 42;
       this.lblMotor3.Tag = "3";
       this.lblMotor3.Text = "M3";
+      this.lblMotor3.Click += new System.EventHandler(this.lblMotorClick);
       // 
       // lblMotor4
       // 
@@ -198,6 +201,7 @@ namespace FishFace40
       this.lblMotor4.TabIndex = 41;
       this.lblMotor4.Tag = "4";
       this.lblMotor4.Text = "M4";
+      this.lblMotor4.Click += new System.EventHandler(this.lblMotorClick);
       // 
       // pnlAusgabe
       // 
@@ -225,6 +229,8 @@ namespace FishFace40
       this.lblDreh5.TabIndex = 7;
       this.lblDreh5.Tag = "5";
       this.lblDreh5.Text = "L";
+      this.lblDreh5.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh5.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh6
       // 
@@ -236,6 +242,8 @@ namespace FishFace40
       this.lblDreh6.TabIndex = 6;
       this.lblDreh6.Tag = "6";
       this.lblDreh6.Text = "R";
+      this.lblDreh6.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh6.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh8
       // 
@@ -247,6 +255,8 @@ namespace FishFace40
       this.lblDreh8.TabIndex = 5;
       this.lblDreh8.Tag = "8";
       this.lblDreh8.Text = "R";
+      this.lblDreh8.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh8.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh1
       // 
@@ -258,6 +268,8 @@ namespace FishFace40
       this.lblDreh1.TabIndex = 4;
       this.lblDreh1.Tag = "1";
       this.lblDreh1.Text = "L";
+      this.lblDreh1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh2
       // 
@@ -269,6 +281,8 @@ namespace FishFace40
       this.lblDreh2.TabIndex = 3;
       this.lblDreh2.Tag = "2";
       this.lblDreh2.Text = "R";
+      this.lblDreh2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh3
       // 
@@ -280,6 +294,8 @@ namespace FishFace40
       this.lblDreh3.TabIndex = 2;
       this.lblDreh3.Tag = "3";
       this.lblDreh3.Text = "L";
+      this.lblDreh3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh3.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh4
       // 
@@ -291,6 +307,8 @@ namespace FishFace40
       this.lblDreh4.TabIndex = 1;
       this.lblDreh4.Tag = "4";
       this.lblDreh4.Text = "R";
+      this.lblDreh4.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh4.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblDreh7
       // 
@@ -302,6 +320,8 @@ namespace FishFace40
       this.lblDreh7.TabIndex = 0;
       this.lblDreh7.Tag = "7";
       this.lblDreh7.Text = "L";
+      this.lblDreh7.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblDrehDown);
+      this.lblDreh7.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblDrehUp);
       // 
       // lblCounter5
       // 
@@ -698,7 +718,7 @@ namespace FishFace40
       // Tags 1 to 8 map two labels to each motor, and odd tags select direction 1. For example,
       // tag 6 gives motor 3, direction 2.
       int m = (i-1)/2 + 1;
-      ft.SetMotor(m, (((i-1)%2)==0)?1:2);
+      ft.SetMotor(m + FextNr * 4, (((i-1)%2)==0)?1:2);
       lbl.BackColor = Color.Green;
       // A right click latches the motor so releasing the button does not stop it. Only
       // lblMotorClick clears the latch.
@@ -716,7 +736,7 @@ namespace FishFace40
       // A latched motor keeps running on mouse-up.
       if (MotorDauer[m - 1])
         return;
-      ft.SetMotor(m, 0);
+      ft.SetMotor(m + FextNr * 4, 0);
       lbl.BackColor = Color.Gray;
     }
 
@@ -727,7 +747,7 @@ namespace FishFace40
       Label lbl = (Label)sender;
       int m = Convert.ToInt32(lbl.Tag);
       MotorDauer[m-1] = false;
-      ft.SetMotor(m, 0);
+      ft.SetMotor(m + FextNr * 4, 0);
       // These two indices are the direction labels of motor m. For example, motor 2 uses entries 2
       // and 3.
       AusgabeLabel[(m - 1) * 2].BackColor = Color.Gray;

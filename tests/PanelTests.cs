@@ -28,6 +28,14 @@ namespace FishFace40.Tests
       return (Label)FPanel.Controls.Find(name, true)[0];
     }
 
+    // Raises a label's mouse event as a press, release or click on it would.
+    private void Mouse(string name, string handler, MouseButtons button)
+    {
+      MouseEventArgs e = new MouseEventArgs(button, 1, 5, 5, 0);
+      typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+        .Invoke(Lbl(name), new object[] { handler == "OnClick" ? EventArgs.Empty : e });
+    }
+
     // Lets the panel's own timer (100 ms) tick a few times.
     private static void Tick()
     {
@@ -95,6 +103,46 @@ namespace FishFace40.Tests
       Tick();
       Assert.Equal(Color.LightGray, Lbl("lblEingabe1").BackColor);
       Assert.Equal("0", Lbl("lblCounter1").Text);
+    }
+    [Fact]
+    public void MouseDrivesMotors()
+    {
+      FPanel.AllowInteract = true;
+      Start(0);
+      Mouse("lblDreh1", "OnMouseDown", MouseButtons.Left);
+      Assert.Equal(0x1, FDevice.Outputs);
+      Mouse("lblDreh1", "OnMouseUp", MouseButtons.Left);
+      Assert.Equal(0, FDevice.Outputs);
+      // A right press latches motor 3 (right: bit 5) until its motor label is clicked.
+      Mouse("lblDreh6", "OnMouseDown", MouseButtons.Right);
+      Mouse("lblDreh6", "OnMouseUp", MouseButtons.Right);
+      Assert.Equal(0x20, FDevice.Outputs);
+      Mouse("lblMotor3", "OnClick", MouseButtons.Left);
+      Assert.Equal(0, FDevice.Outputs);
+      Mouse("lblDreh6", "OnMouseDown", MouseButtons.Left);
+      Mouse("lblDreh6", "OnMouseUp", MouseButtons.Left);
+      Assert.Equal(0, FDevice.Outputs);
+    }
+
+    [Fact]
+    public void MouseOnExtensionDrivesItsOwnMotors()
+    {
+      FPanel.AllowInteract = true;
+      Start(1);
+      Mouse("lblDreh1", "OnMouseDown", MouseButtons.Left);
+      Assert.Equal(0x100, FDevice.Outputs);
+      Tick();
+      Assert.Equal(Color.Green, Lbl("lblDreh1").BackColor);
+    }
+
+    [Fact]
+    public void MouseDoesNothingWithoutAllowInteract()
+    {
+      Start(0);
+      FFt.SetMotor(1, 1);
+      Mouse("lblDreh3", "OnMouseDown", MouseButtons.Left);
+      Mouse("lblMotor1", "OnClick", MouseButtons.Left);
+      Assert.Equal(0x1, FDevice.Outputs);
     }
   }
 }
