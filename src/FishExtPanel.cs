@@ -668,30 +668,30 @@ namespace FishFace40
         // The light turns green before the remaining reads. If any of them throws, it turns red
         // and the labels not yet reached keep their old values.
         lblReady.BackColor = Color.Green;
-        // Only extension numbers 1, 3, 4 and 5 read an analog value. For any other number, the
-        // label keeps its last text.
+        // Each block reads its own analog input: AX on the master (0), AXS1 to AXS3 on extensions
+        // 1 to 3. For any other number, the label keeps its last text.
         switch (FextNr)
         {
-          case 1:
+          case 0:
             lblAnalogAX.Text = ft.GetAnalog(Inp.AX).ToString();
             break;
-          case 3:
+          case 1:
             lblAnalogAX.Text = ft.GetAnalog(Inp.AXS1).ToString();
             break;
-          case 4:
+          case 2:
             lblAnalogAX.Text = ft.GetAnalog(Inp.AXS2).ToString();
             break;
-          case 5:
+          case 3:
             lblAnalogAX.Text = ft.GetAnalog(Inp.AXS3).ToString();
             break;
         }
         for (int l=0;l<8;l++)
         {
-          if ((inp & (1 <<(l + Fadd))) > 0)
+          if ((inp & (1 <<(l + Fadd))) != 0)
             EingabeLabel[l].BackColor = Color.Green;        
           else
             EingabeLabel[l].BackColor = Color.LightGray;
-          if ((outp & (1 << (l + Fadd))) > 0)
+          if ((outp & (1 << (l + Fadd))) != 0)
             AusgabeLabel[l].BackColor = Color.Green;        
           else
             AusgabeLabel[l].BackColor = Color.LightGray;

@@ -60,6 +60,7 @@ namespace FishFace40.Tests
 
     [Theory]
     [InlineData(1)]
+    [InlineData(3)]
     public void ShowsInputsOutputsAndCountersOfItsBlock(int extensionNr)
     {
       int fadd = extensionNr * 8;
@@ -80,6 +81,17 @@ namespace FishFace40.Tests
       Assert.Equal("2", Lbl("lblCounter1").Text);
       Assert.Equal("0", Lbl("lblCounter2").Text);
       Assert.Equal("1", Lbl("lblCounter8").Text);
+    }
+
+    [Theory]
+    [InlineData(0, Inp.AX, 123)]
+    [InlineData(2, Inp.AXS2, 77)]
+    public void ShowsAnalogValueOfItsBlock(int extensionNr, Inp channel, int value)
+    {
+      FDevice.SetAnalog(channel, value);
+      Start(extensionNr);
+      Tick();
+      Assert.Equal(value.ToString(), Lbl("lblAnalogAX").Text);
     }
 
     [Fact]
