@@ -116,6 +116,7 @@ namespace FishFace40.Tests
       Assert.Equal(Color.LightGray, Lbl("lblEingabe1").BackColor);
       Assert.Equal("0", Lbl("lblCounter1").Text);
     }
+
     [Fact]
     public void MouseDrivesMotors()
     {
