@@ -68,12 +68,14 @@ namespace FishFace40.Tests
       // Master input 2 lies outside the block.
       FDevice.Inputs = (1 << fadd) | (1 << (fadd + 7)) | 2;
       FFt.SetMotor(4 * extensionNr + 1, 2);
+      FFt.SetMotor(4 * extensionNr + 4, 2);
       Tick();
       Assert.Equal(Color.Green, Lbl("lblEingabe1").BackColor);
       Assert.Equal(Color.LightGray, Lbl("lblEingabe2").BackColor);
       Assert.Equal(Color.Green, Lbl("lblEingabe8").BackColor);
       Assert.Equal(Color.LightGray, Lbl("lblDreh1").BackColor);
       Assert.Equal(Color.Green, Lbl("lblDreh2").BackColor);
+      Assert.Equal(Color.Green, Lbl("lblDreh8").BackColor);
       FDevice.Inputs = 0;
       Tick();
       FDevice.Inputs = 1 << fadd;
