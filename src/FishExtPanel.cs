@@ -52,8 +52,8 @@ namespace FishFace40
     private FishFace ft;
     private bool FAllowInteract;
     private bool FShowAll;
-    private int Fadd;
-    private int FextNr;
+    private int FBitOffset;
+    private int FExtensionNr;
     
     /// <summary> 
     /// Clean up any resources being used.
@@ -630,10 +630,10 @@ namespace FishFace40
     [Category("Verhalten")]
     public int ExtensionNr
     {
-      get { return FextNr; }
+      get { return FExtensionNr; }
       // Each extension owns a block of eight input/output bits. For example, ExtensionNr 2 gives
-      // Fadd 16, so the panel shows bits 16 to 23 and counters 17 to 24.
-      set { FextNr = value; Fadd = FextNr * 8; }
+      // FBitOffset 16, so the panel shows bits 16 to 23 and counters 17 to 24.
+      set { FExtensionNr = value; FBitOffset = FExtensionNr * 8; }
     }
 
     /// <summary>
@@ -670,7 +670,7 @@ namespace FishFace40
         lblReady.BackColor = Color.Green;
         // Each block reads its own analog input: AX on the master (0), AXS1 to AXS3 on extensions
         // 1 to 3. For any other number, the label keeps its last text.
-        switch (FextNr)
+        switch (FExtensionNr)
         {
           case 0:
             lblAnalogAX.Text = ft.GetAnalog(Inp.AX).ToString();
@@ -687,16 +687,16 @@ namespace FishFace40
         }
         for (int l=0;l<8;l++)
         {
-          if ((inp & (1 <<(l + Fadd))) != 0)
+          if ((inp & (1 <<(l + FBitOffset))) != 0)
             EingabeLabel[l].BackColor = Color.Green;        
           else
             EingabeLabel[l].BackColor = Color.LightGray;
-          if ((outp & (1 << (l + Fadd))) != 0)
+          if ((outp & (1 << (l + FBitOffset))) != 0)
             AusgabeLabel[l].BackColor = Color.Green;        
           else
             AusgabeLabel[l].BackColor = Color.LightGray;
           // Counter numbers are 1-based, unlike the bit positions above.
-          CounterLabel[l].Text = ft.GetCounter(l + Fadd + 1).ToString();
+          CounterLabel[l].Text = ft.GetCounter(l + FBitOffset + 1).ToString();
         }
       }
       catch (FishFaceException)
@@ -718,7 +718,7 @@ namespace FishFace40
       // Tags 1 to 8 map two labels to each motor, and odd tags select direction 1. For example,
       // tag 6 gives motor 3, direction 2.
       int m = (i-1)/2 + 1;
-      ft.SetMotor(m + FextNr * 4, (((i-1)%2)==0)?1:2);
+      ft.SetMotor(m + FExtensionNr * 4, (((i-1)%2)==0)?1:2);
       lbl.BackColor = Color.Green;
       // A right click latches the motor so releasing the button does not stop it. Only
       // lblMotorClick clears the latch.
@@ -736,7 +736,7 @@ namespace FishFace40
       // A latched motor keeps running on mouse-up.
       if (MotorDauer[m - 1])
         return;
-      ft.SetMotor(m + FextNr * 4, 0);
+      ft.SetMotor(m + FExtensionNr * 4, 0);
       lbl.BackColor = Color.Gray;
     }
 
@@ -747,7 +747,7 @@ namespace FishFace40
       Label lbl = (Label)sender;
       int m = Convert.ToInt32(lbl.Tag);
       MotorDauer[m-1] = false;
-      ft.SetMotor(m + FextNr * 4, 0);
+      ft.SetMotor(m + FExtensionNr * 4, 0);
       // These two indices are the direction labels of motor m. For example, motor 2 uses entries 2
       // and 3.
       AusgabeLabel[(m - 1) * 2].BackColor = Color.Gray;

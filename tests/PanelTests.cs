@@ -63,10 +63,10 @@ namespace FishFace40.Tests
     [InlineData(3)]
     public void ShowsInputsOutputsAndCountersOfItsBlock(int extensionNr)
     {
-      int fadd = extensionNr * 8;
+      int bitOffset = extensionNr * 8;
       Start(extensionNr);
       // Master input 2 lies outside the block.
-      FDevice.Inputs = (1 << fadd) | (1 << (fadd + 7)) | 2;
+      FDevice.Inputs = (1 << bitOffset) | (1 << (bitOffset + 7)) | 2;
       FFt.SetMotor(4 * extensionNr + 1, 2);
       FFt.SetMotor(4 * extensionNr + 4, 2);
       Tick();
@@ -78,7 +78,7 @@ namespace FishFace40.Tests
       Assert.Equal(Color.Green, Lbl("lblDreh8").BackColor);
       FDevice.Inputs = 0;
       Tick();
-      FDevice.Inputs = 1 << fadd;
+      FDevice.Inputs = 1 << bitOffset;
       Tick();
       Assert.Equal("2", Lbl("lblCounter1").Text);
       Assert.Equal("0", Lbl("lblCounter2").Text);
